@@ -1,0 +1,6 @@
+// Stand-in for the map control's street-level mode.
+namespace Microsoft.Maps.MapControl.ExtendedModes;
+
+public class StreetsideMode : MapMode
+{
+}
