@@ -25,7 +25,7 @@ public class Application
 
     public void Start() => this.Call(() => this.Startup?.Invoke(this, new StartupEventArgs()));
 
-    // Runs each call that the plug-in hands on, as the plug-in does.
+    // As the plug-in does, offers an escaping exception to UnhandledException, then runs what was queued.
     internal void Call(Action call)
     {
         try
