@@ -11,8 +11,8 @@ namespace BMv7.SilverlightStreetsideModule.Views
             this.InitializeComponent();
             // Registering as "SLMap" makes the view model's scriptable members callable from page
             // script under that name.
-            var view = new StreetsideMapViewModel(this, Config.BingMapsKey);
-            HtmlPage.RegisterScriptableObject("SLMap", view);
+            var viewModel = new StreetsideMapViewModel(this, Config.BingMapsKey);
+            HtmlPage.RegisterScriptableObject("SLMap", viewModel);
         }
     }
 }
